@@ -1,0 +1,28 @@
+using DG.Tweening;
+using System.Collections;
+using UnityEngine;
+
+public class EnemyComputer : EnemyFather
+{
+    override protected void OnAwake()
+    {
+        base.OnAwake();
+        EnemyInit();
+        parameter.IDLE = "computer_idle";
+        parameter.MOVE = "computer_move";
+        parameter.ATTACK = "computer_attack";
+        parameter.HURT = "computer_hurt";
+        parameter.DIE = "computer_die";
+    }
+    /// <summary>
+    /// Throws a physics ball 0.33 s in. The x force follows localScale.x, so it throws in the
+    /// facing direction.
+    /// </summary>
+    public override IEnumerator AttackTimer()
+    {
+        yield return new WaitForSeconds(0.33f);
+        var up = Instantiate(enemyBall, transform);
+        up.GetComponent<RigibodyEnemyBall>().SetData(parameter.power, parameter.accurate, parameter.killTra,parameter.layer, 2f);
+        up.GetComponent<Rigidbody2D>().AddForce(new Vector2(350 * transform.localScale.x, 200));
+    }
+}

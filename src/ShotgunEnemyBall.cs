@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class ShotgunEnemyBall : EnemyBallFather {
+    /// <summary>
+    /// 攻击碰撞体
+    /// </summary>
+    public Collider2D attackColl;
+    
+    
+    private Vector2 vector2;
+    
+    /// <summary>
+    /// 速度
+    /// </summary>
+    public float speed = 5f;
+	protected override void Start()
+	{
+        // Does not call base.Start. It binds ManagerFather.instance itself.
+        ManagerFather.instance = GameObject.Find("GameManager").GetComponent<ManagerFather>();
+        attackColl = GetComponent<PolygonCollider2D>();
+        // insideUnitCircle has a length from 0 to 1, so each pellet gets a random direction and a
+        // speed anywhere from 0 to speed.
+        vector2 = Random.insideUnitCircle;
+	}
+
+	protected override void Update()
+	{
+        base.Update();
+        transform.position += new Vector3(vector2.x*speed*Time.deltaTime, vector2.y * speed * Time.deltaTime,0);
+	}
+	private void OnTriggerEnter2D(Collider2D collision)
+	{
+        Attack(collision);
+	}
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// 装备类型
+/// </summary>
+public enum BagType
+{
+    防具,
+    武器
+}

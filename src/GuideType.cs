@@ -1,0 +1,8 @@
+/// <summary>
+/// 指引形状
+/// </summary>
+public enum GuideType
+{
+    Rect,
+    Cirle
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// 关卡模式 (scene "Level")
+/// </summary>
+public class LevelManager : ManagerFather
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// 无尽模式 (scene "Room")
+/// </summary>
+public class RoomManager : ManagerFather
+{
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Globalization;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// The player's input: each command acts on the scene as a click, a key or a touch would, then runs a frame.
+/// </summary>
+public static class Commands
+{
+    public static void Run(string line)
+    {
+        string[] w = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+        string arg = w.Length > 1 ? w[1] : "";
+        switch (w[0])
+        {
+            case "load":
+                if (!StandIn.HasScene(arg)) { Console.WriteLine("unknown scene: " + arg); return; }
+                SceneManager.LoadScene(arg);
+                break;
+            case "click":
+                Button button = Get<Button>(arg);
+                if (button == null) return;
+                if (!button.interactable) { Console.WriteLine(arg + " is not interactable"); return; }
+                button.OnPointerClick(new PointerEventData());
+                break;
+            case "type":
+                InputField field = Get<InputField>(arg);
+                if (field != null) field.text = w.Length > 2 ? w[2] : "";
+                break;
+            case "set":
+                GameObject obj = Find(arg);
+                if (obj == null) return;
+                float value = float.Parse(w[2], CultureInfo.InvariantCulture);
+                if (obj.GetComponent<Slider>() != null) obj.GetComponent<Slider>().value = value;
+                else if (obj.GetComponent<Dropdown>() != null) obj.GetComponent<Dropdown>().value = (int)value;
+                else Console.WriteLine(arg + " is neither a slider nor a dropdown");
+                break;
+            case "touch":
+                Joystick stick = Get<Joystick>(arg);
+                if (stick == null) return;
+                string[] xy = w[2].Split(' ');
+                Vector2 centre = stick.background.position;
+                Vector2 offset = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
+                stick.OnPointerDown(new PointerEventData { position = centre });
+                stick.OnDrag(new PointerEventData { position = centre + offset });
+                break;
+            case "release":
+                Joystick released = Get<Joystick>(arg);
+                if (released != null) released.OnPointerUp(new PointerEventData());
+                break;
+            case "key":
+                StandIn.PressAnyKey();
+                break;
+            case "wait":
+                StandIn.Run(float.Parse(arg, CultureInfo.InvariantCulture));
+                return;
+            case "show":
+                Text text = Get<Text>(arg);
+                if (text != null) Console.WriteLine(arg + ": " + text.text);
+                return;
+            default:
+                Console.WriteLine("unknown command: " + w[0]);
+                return;
+        }
+        StandIn.Tick();
+    }
+
+    static GameObject Find(string path)
+    {
+        GameObject obj = GameObject.Find(path);
+        if (obj == null) Console.WriteLine("not found: " + path);
+        return obj;
+    }
+
+    static T Get<T>(string path) where T : Component
+    {
+        GameObject obj = Find(path);
+        if (obj == null) return null;
+        T c = obj.GetComponent<T>();
+        if (c == null) Console.WriteLine(path + " has no " + typeof(T).Name);
+        return c;
+    }
+}

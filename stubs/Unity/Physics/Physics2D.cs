@@ -58,7 +58,7 @@ namespace UnityEngine
             }
         }
 
-        // Gravity, then velocity; a falling body whose solid box crosses the top of a static solid box stops on it.
+        // Gravity, then velocity; a falling body whose solid box crosses the top of a static solid box stops on it (and rubs on it).
         static void Move(Rigidbody2D rb, float dt, List<Collider2D> colls, List<Rigidbody2D> bodies)
         {
             rb.velocity.y += Gravity * rb.gravityScale * dt;
@@ -80,7 +80,13 @@ namespace UnityEngine
                         { lift = smx.y - bottom; landed = true; }
                     }
                 }
-            if (landed) rb.velocity.y = 0;
+            if (landed)
+            {
+                rb.velocity.y = 0;
+                // friction of the default physics material (0.4): a body standing on a solid slows along it
+                float f = 0.4f * -Gravity * rb.gravityScale * dt;
+                rb.velocity.x = Mathf.Abs(rb.velocity.x) <= f ? 0 : rb.velocity.x - System.Math.Sign(rb.velocity.x) * f;
+            }
             Vector3 p = rb.transform.position;
             rb.transform.position = new Vector3(p.x + d.x, p.y + d.y + lift, p.z);
         }

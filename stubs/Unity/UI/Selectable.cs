@@ -12,10 +12,11 @@ namespace UnityEngine.UI
         internal bool Pressable => interactable && isActiveAndEnabled;
     }
 
-    // Events live in private fields, so an Instantiated copy starts with no listeners (as in Unity for listeners added by code).
+    // Events live in private fields, so an Instantiated copy starts with no listeners added by code (as in Unity);
+    // a Button's inspector-wired listeners are serialized and so copied.
     public class Button : Selectable, IPointerClickHandler
     {
-        readonly UnityEvent m_OnClick = new UnityEvent();
+        [SerializeField] UnityEvent m_OnClick = new UnityEvent();
         public UnityEvent onClick => m_OnClick;
         public void OnPointerClick(PointerEventData eventData) { if (Pressable) m_OnClick.Invoke(); }
     }

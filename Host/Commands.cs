@@ -21,10 +21,10 @@ public static class Commands
                 SceneManager.LoadScene(arg);
                 break;
             case "click":
-                Button button = Get<Button>(arg);
+                Selectable button = Get<Selectable>(arg); // a button or a toggle
                 if (button == null) return;
                 if (!button.interactable) { Console.WriteLine(arg + " is not interactable"); return; }
-                button.OnPointerClick(new PointerEventData());
+                (button as IPointerClickHandler)?.OnPointerClick(new PointerEventData());
                 break;
             case "type":
                 InputField field = Get<InputField>(arg);
@@ -55,6 +55,8 @@ public static class Commands
                 StandIn.PressAnyKey();
                 break;
             case "wait":
+                // a little real time passes too, so network answers can land (at most 0.2 s)
+                System.Threading.Thread.Sleep((int)(Math.Min(float.Parse(arg, CultureInfo.InvariantCulture), 0.2f) * 1000));
                 StandIn.Run(float.Parse(arg, CultureInfo.InvariantCulture));
                 return;
             case "show":

@@ -20,6 +20,7 @@ public static class Program
             try
             {
                 Commands.Run(line);
+                Services.EchoTip();
             }
             catch (Exception e)
             {

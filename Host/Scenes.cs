@@ -6,5 +6,9 @@ public static class Scenes
 {
     public static void Register()
     {
+        UnityEngine.StandIn.RegisterScene("Login", LoginScene.Make);
+        UnityEngine.StandIn.RegisterScene("MainScene", MainScene.Make);
+        LevelScene.Register();
+        RoomScene.Register();
     }
 }

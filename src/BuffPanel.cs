@@ -158,7 +158,7 @@ public class BuffPanel : BaseAnimUI
         }
         else
         {
-            GameManager.Instance.SetTip("BUFF已达上限");
+            GameManager.Instance.SetTip("金币不足");
         }
     }
 

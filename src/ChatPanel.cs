@@ -95,9 +95,8 @@ public class ChatPanel : MonoBehaviour
 	}
 	private void UpdateAddCharItem(string message)
 	{
-		// Expects "name-text"; a message with no '-' leaves info[1] out of range, and text after a
-		// second '-' is dropped.
-		string[] info = message.Split('-');
+		// Expects "name-text", split at the first '-' only; a message with no '-' leaves info[1] out of range.
+		string[] info = message.Split(new char[] { '-' }, 2);
 
 		GameObject chatItem = Instantiate(Resources.Load("Item/ChatItem"), panel) as GameObject;
 		items.Add(chatItem);

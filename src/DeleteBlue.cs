@@ -14,8 +14,7 @@ public class DeleteBlue : MonoBehaviour
                 ManagerFather.instance.player.blue -= deleteBlue;
             else
                 ManagerFather.instance.player.blue = 0;
-            // The tip text is fixed, so it shows 20 whatever deleteBlue is set to.
-            ManagerFather.instance.TipText("战栗，能量-20", new Vector4(0, 175, 200, 255), collision.gameObject.transform);
+            ManagerFather.instance.TipText("战栗，能量-" + deleteBlue, new Vector4(0, 175, 200, 255), collision.gameObject.transform);
         }
     }
 }

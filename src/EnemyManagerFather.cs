@@ -39,21 +39,56 @@ public class EnemyManagerFather : MonoBehaviour
 
     protected virtual void Start()
     {
+        AllEnemyKillTra = ManagerFather.instance.player_obj.transform;
     }
 
     protected void FindPoint()
     {
+        point1 = transform.Find("point1");
+        point2 = transform.Find("point2");
+        point3 = transform.Find("point3");
     }
 
+    /// <summary>
+    /// 随机敌人
+    /// </summary>
     protected void GenerateEnemy()
     {
+        if (ManagerFather.instance.enemyNum < ManagerFather.instance.enemyMaxNum)
+        {
+            FixedEnemy(Random.Range(1000, Defines.EnemyMaxID + 1));
+        }
     }
 
+    /// <summary>
+    /// 倒计时结束后在随机生成点生成敌人id
+    /// </summary>
     protected void FixedEnemy(int id)
     {
+        g -= Time.deltaTime;
+        if (g > 0) return;
+        g = GenerateCD;
+        Transform[] points = { point1, point2, point3 };
+        EnemyList.Add(Load(id, points[Random.Range(0, 3)]).GetComponent<Enemy>());
     }
 
     protected void LoadBossData(int id)
     {
+        Boss = Load(id, point2);
+        loadBoss = false;
+    }
+
+    //属性: 生命与攻击乘以房间等级
+    GameObject Load(int id, Transform point)
+    {
+        var data = ConfigManager.Instance.GetEnemyById(id.ToString());
+        int roomLevel = ManagerFather.instance.roomLevel;
+        layer++;
+        enemyhealth = int.Parse(data["health"]) * roomLevel;
+        enemypower = int.Parse(data["power"]) * roomLevel;
+        enemygoard = float.Parse(data["goard"]);
+        enemydodge = float.Parse(data["dodge"]);
+        enemyacc = float.Parse(data["acc"]);
+        return Instantiate(Resources.Load<GameObject>("Enemy/" + id), point.position, Quaternion.identity);
     }
 }

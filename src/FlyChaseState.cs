@@ -41,6 +41,6 @@ public class FlyChaseState : IState
 
     public void OnExit()
     {
-        partrolTimer = 0;
+        timer = 0;
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 /// <summary>
 /// 游戏管理（StaticManager 物体上，跨场景保留）：音效、提示、场景切换
@@ -15,12 +16,30 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public AudioSource audioSource;
     public AudioSource bgAudioSource;
+    /// <summary>
+    /// 提示文字
+    /// </summary>
+    public Text tipText;
+    //网络线程的提示先排队，主线程 Update 里显示
+    private Queue<string> tips = new Queue<string>();
 
     private void Awake()
     {
         Instance = this;
         vars = ManagerVars.GetManagerVars();
         DontDestroyOnLoad(gameObject);
+        SaveManager.Instance.MainLoad();
+    }
+
+    private void Update()
+    {
+        lock (tips)
+        {
+            while (tips.Count > 0)
+            {
+                tipText.text = tips.Dequeue();
+            }
+        }
     }
 
     /// <summary>
@@ -46,6 +65,11 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public void PlayAudio(AudioClip clip, float volume = 1, bool isStop = true)
     {
+        if (isStop)
+        {
+            audioSource.Stop();
+        }
+        audioSource.PlayOneShot(clip, volume * SaveManager.Save.isAudio);
     }
 
     /// <summary>
@@ -53,6 +77,10 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public void SetTip(string text)
     {
+        lock (tips)
+        {
+            tips.Enqueue(text);
+        }
     }
 
     public void LoadLevel(string scene)
@@ -81,5 +109,6 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public void ResetSaveData()
     {
+        SaveManager.Instance.DeleteSave();
     }
 }

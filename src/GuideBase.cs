@@ -9,9 +9,17 @@ public class GuideBase : MonoBehaviour
     protected Material material;
 
     /// <summary>
-    /// 目标的四个角（左下、左上、右上、右下）
+    /// 目标的四个角（左下、左上、右上、右下），画布坐标
     /// </summary>
     protected Vector3[] targetCorners = new Vector3[4];
+    // 遮罩中心
+    protected Vector3 center;
+
+    // 移动
+    private Vector3 startCenter;
+    private float moveTime;
+    private float moveTimer;
+    private bool isMoving;
 
     // 缩放
     protected float scaleTime;
@@ -30,6 +38,23 @@ public class GuideBase : MonoBehaviour
         float moveTime = 1.0f)
     {
         target.GetWorldCorners(targetCorners);
+        // 世界坐标转为画布坐标
+        for (int i = 0; i < targetCorners.Length; i++)
+        {
+            targetCorners[i] -= canvas.transform.position;
+        }
+        startCenter = center;
+        center = (targetCorners[0] + targetCorners[2]) / 2;
+        if (translateType == TranslateType.Direct)
+        {
+            SetCenter(center);
+        }
+        else
+        {
+            this.moveTime = moveTime;
+            moveTimer = 0;
+            isMoving = true;
+        }
     }
 
     /// <summary>
@@ -39,10 +64,24 @@ public class GuideBase : MonoBehaviour
         TranslateType translateType = TranslateType.Direct, float moveTime = 1.0f)
     {
         Guide(canvas, target, translateType, moveTime);
+        scaleTime = time;
+        scaleTimer = 0;
+        isScaling = true;
+    }
+
+    private void SetCenter(Vector3 c)
+    {
+        material.SetVector("_Center", new Vector4(c.x, c.y, 0, 0));
     }
 
     protected virtual void Update()
     {
+        if (isMoving)
+        {
+            moveTimer += Time.deltaTime / moveTime;
+            SetCenter(Vector3.Lerp(startCenter, center, moveTimer));
+            isMoving = moveTimer < 1;
+        }
         if (isScaling)
         {
             scaleTimer += Time.deltaTime / scaleTime;

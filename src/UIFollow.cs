@@ -6,4 +6,9 @@ using UnityEngine;
 public class UIFollow : MonoBehaviour
 {
     public RectTransform recTransform;
+
+    void LateUpdate()
+    {
+        recTransform.position = Camera.main.WorldToScreenPoint(transform.position);
+    }
 }

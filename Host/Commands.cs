@@ -60,8 +60,12 @@ public static class Commands
                 StandIn.Run(float.Parse(arg, CultureInfo.InvariantCulture));
                 return;
             case "show":
-                Text text = Get<Text>(arg);
-                if (text != null) Console.WriteLine(arg + ": " + text.text);
+                // a text, an image's fill (a cooldown), else where the object stands
+                GameObject shown = Find(arg);
+                if (shown == null) return;
+                Text text = shown.GetComponent<Text>();
+                Image image = shown.GetComponent<Image>();
+                Console.WriteLine(arg + ": " + (text != null ? text.text : image != null ? "fill " + image.fillAmount.ToString("0.00") : "at " + shown.transform.position));
                 return;
             default:
                 Console.WriteLine("unknown command: " + w[0]);
@@ -70,9 +74,20 @@ public static class Commands
         StandIn.Tick();
     }
 
+    // "…/Name#n" is the n-th (from 0) of the siblings so named: clones share one name
     static GameObject Find(string path)
     {
-        GameObject obj = GameObject.Find(path);
+        string[] nth = path.Split('#');
+        GameObject obj = GameObject.Find(nth[0]);
+        if (obj != null && nth.Length > 1)
+        {
+            Transform parent = obj.transform.parent;
+            string name = obj.name;
+            int n = int.Parse(nth[1]);
+            obj = null;
+            for (int i = 0; i < parent.childCount && obj == null; i++)
+                if (parent.GetChild(i).name == name && n-- == 0) obj = parent.GetChild(i).gameObject;
+        }
         if (obj == null) Console.WriteLine("not found: " + path);
         return obj;
     }

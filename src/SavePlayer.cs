@@ -14,9 +14,9 @@ public class SavePlayer
     public int drink;
     public int cutButton;
     /// <summary>
-    /// 道具等级
+    /// 道具等级，0 为未拥有（TreasureUI 不可选）；新存档每件道具 1 级
     /// </summary>
-    public int[] saveTreasure = new int[7];
+    public int[] saveTreasure = { 1, 1, 1, 1, 1, 1, 1 };
     /// <summary>
     /// 装备等级
     /// </summary>

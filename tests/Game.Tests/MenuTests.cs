@@ -84,7 +84,7 @@ public class MenuTests : GameTest
     [Fact]
     public void TreasureIsChosenAndStrengthenedWithGoldOrParts()
     {
-        Player.saveTreasure[2] = 1;
+        Player.saveTreasure[0] = 0; // not owned: its toggle is off; a fresh save owns the others at level 1
         (Save.gold, Save.room) = (100, 50);
         TreasureUI ui = Open<TreasureUI>("TreasureButton");
         Assert.False(ui.btns[1].interactable);

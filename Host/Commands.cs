@@ -54,6 +54,10 @@ public static class Commands
             case "key":
                 StandIn.PressAnyKey();
                 break;
+            case "seed":
+                // the rolls of this run repeat from here on
+                UnityEngine.Random.InitState(int.Parse(arg));
+                return;
             case "wait":
                 // a little real time passes too, so network answers can land (at most 0.2 s)
                 System.Threading.Thread.Sleep((int)(Math.Min(float.Parse(arg, CultureInfo.InvariantCulture), 0.2f) * 1000));

@@ -58,13 +58,14 @@ public static class MainScene
         main.propPanel.SetActive(false);
         Chat.Add(canvas);
 
-        // walkers cross between the two points; the bubble follows the walker
+        // walkers cross between the two points; the bubble follows the walker, clickable once each
         PeopleManager people = Build.Obj("PeopleManager").AddComponent<PeopleManager>();
         people.left = Build.Obj("Left", people.transform).transform;
         people.right = Build.Obj("Right", people.transform).transform;
         people.left.position = new Vector3(-12, -3, 0);
         people.right.position = new Vector3(12, -3, 0);
-        people.btn = Build.Button("Bubble", canvas);
+        people.btn = Build.Button("Bubble", canvas, people.BubbleClick);
+        people.btn.interactable = false;
         people.rec = (RectTransform)people.btn.transform;
         people.tip = people.btn.GetComponentInChildren<Text>();
 

@@ -62,7 +62,7 @@ public class DrinkUI : BaseUI
 		// drink sprites are indexed by potion id, with 0 meaning none.
 		drinkImage.sprite = GameManager.vars.drink[a];
 		SaveManager.savePlayer.drink = a;
-		SaveManager.Instance.ForeverSave("savePlayer");
+		mainUI.MainSave();
 	}
 
 	public void Drink()

@@ -104,4 +104,14 @@ public class PeopleManager : MonoBehaviour
             GenerateTime = 27;
         }
     }
+
+    /// <summary>
+    /// 点击气泡：送小金币，下一个小人出现前不能再点
+    /// </summary>
+    public void BubbleClick()
+    {
+        SaveManager.Save.gold += Random.Range(1, 6);
+        btn.interactable = false;
+        GameObject.Find("Canvas").GetComponent<MainUI>().MainSave();
+    }
 }

@@ -77,8 +77,8 @@ public class MenuTests : GameTest
         Click("DrinkUI/Drink2");
         Assert.Equal(("购买成功", 10, 2), (Tip(), Save.gold, Player.drink));
         Click("DrinkUI/Drink4");
-        SaveManager.Instance.ForeverLoad("savePlayer");
-        Assert.Equal(("金币不足", 10, 2), (Tip(), Save.gold, Player.drink));
+        SaveManager.Instance.MainLoad(); // a restart
+        Assert.Equal(("金币不足", 10, 2, "10"), (Tip(), Save.gold, Player.drink, Show("GoldText")));
     }
 
     [Fact]
@@ -219,6 +219,13 @@ public class MenuTests : GameTest
         Assert.Equal(walker.toRight ? 1 : -1, walker.transform.position.x - x, 1);
         Assert.Equal(walker.transform.position, Find("Bubble").transform.position);
         Assert.NotEqual("", Show("Bubble/BubbleText"));
+        UnityEngine.Random.InitState(0);
+        Click("Bubble");
+        int gold = Save.gold;
+        Click("Bubble"); // once a walker
+        SaveManager.Instance.LoadDataByBin();
+        Assert.InRange(gold, 1, 5);
+        Assert.Equal((gold, gold.ToString()), (Save.gold, Show("GoldText")));
     }
 
     [Fact]

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -14,6 +16,7 @@ public static class Commands
     {
         string[] w = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
         string arg = w.Length > 1 ? w[1] : "";
+        string path = line.Substring(w[0].Length).Trim(); // a one-path command's path may hold spaces ("Main Camera")
         switch (w[0])
         {
             case "load":
@@ -21,9 +24,9 @@ public static class Commands
                 SceneManager.LoadScene(arg);
                 break;
             case "click":
-                Selectable button = Get<Selectable>(arg); // a button or a toggle
+                Selectable button = Get<Selectable>(path); // a button or a toggle
                 if (button == null) return;
-                if (!button.interactable) { Console.WriteLine(arg + " is not interactable"); return; }
+                if (!button.interactable) { Console.WriteLine(path + " is not interactable"); return; }
                 (button as IPointerClickHandler)?.OnPointerClick(new PointerEventData());
                 break;
             case "type":
@@ -48,7 +51,7 @@ public static class Commands
                 stick.OnDrag(new PointerEventData { position = centre + offset });
                 break;
             case "release":
-                Joystick released = Get<Joystick>(arg);
+                Joystick released = Get<Joystick>(path);
                 if (released != null) released.OnPointerUp(new PointerEventData());
                 break;
             case "key":
@@ -65,11 +68,11 @@ public static class Commands
                 return;
             case "show":
                 // a text, an image's fill (a cooldown), else where the object stands
-                GameObject shown = Find(arg);
+                GameObject shown = Find(path);
                 if (shown == null) return;
                 Text text = shown.GetComponent<Text>();
                 Image image = shown.GetComponent<Image>();
-                Console.WriteLine(arg + ": " + (text != null ? text.text : image != null ? "fill " + image.fillAmount.ToString("0.00") : "at " + shown.transform.position));
+                Console.WriteLine(path + ": " + (text != null ? text.text : image != null ? "fill " + image.fillAmount.ToString("0.00") : "at " + shown.transform.position));
                 return;
             default:
                 Console.WriteLine("unknown command: " + w[0]);
@@ -78,7 +81,7 @@ public static class Commands
         StandIn.Tick();
     }
 
-    // "…/Name#n" is the n-th (from 0) of the siblings so named: clones share one name
+    // "…/Name#n" is the n-th (from 0) of the siblings so named (the scene's root objects at the root): clones share one name
     static GameObject Find(string path)
     {
         string[] nth = path.Split('#');
@@ -87,10 +90,9 @@ public static class Commands
         {
             Transform parent = obj.transform.parent;
             string name = obj.name;
-            int n = int.Parse(nth[1]);
-            obj = null;
-            for (int i = 0; i < parent.childCount && obj == null; i++)
-                if (parent.GetChild(i).name == name && n-- == 0) obj = parent.GetChild(i).gameObject;
+            IEnumerable<Transform> siblings = parent != null ? Enumerable.Range(0, parent.childCount).Select(parent.GetChild)
+                : UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null);
+            obj = siblings.Where(t => t.name == name).ElementAtOrDefault(int.Parse(nth[1]))?.gameObject;
         }
         if (obj == null) Console.WriteLine("not found: " + path);
         return obj;

@@ -78,7 +78,7 @@ public class EnemyManagerFather : MonoBehaviour
         loadBoss = false;
     }
 
-    //属性: 生命与攻击乘以房间等级
+    //属性: 生命与攻击乘以房间等级; 生成在管理器(房间)下, 随房间一起销毁
     GameObject Load(int id, Transform point)
     {
         var data = ConfigManager.Instance.GetEnemyById(id.ToString());
@@ -89,6 +89,6 @@ public class EnemyManagerFather : MonoBehaviour
         enemygoard = float.Parse(data["goard"]);
         enemydodge = float.Parse(data["dodge"]);
         enemyacc = float.Parse(data["acc"]);
-        return Instantiate(Resources.Load<GameObject>("Enemy/" + id), point.position, Quaternion.identity);
+        return Instantiate(Resources.Load<GameObject>("Enemy/" + id), point.position, Quaternion.identity, transform);
     }
 }

@@ -56,6 +56,7 @@ public class RoomTests : GameTest
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(0, M.killNum);
         Assert.True(M.roomLevel == 2 && room == null && M.roomScene != null && M.enemyManager is EnemyManager);
+        Assert.All(Object.FindObjectsOfType<Enemy>(), e => Assert.Contains(e, M.enemyManager.EnemyList)); // floor 1's went with its room
 
         ClearFloor();
         Assert.Equal(2, Player.highLevel);

@@ -24,6 +24,7 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, false, null);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent, true, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, null, false, (position, rotation));
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Clone(original, parent, true, (position, rotation));
 
         public static void Destroy(Object obj, float t = 0) { if (Alive(obj)) StandIn.destroys.Add((obj, StandIn.time + t)); }
         public static void DontDestroyOnLoad(Object obj)

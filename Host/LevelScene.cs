@@ -5,11 +5,13 @@ using UnityEngine.UI;
 /// <summary>
 /// The story-level scene "Level", and the fight assets it loads: the rooms "Room/room{n}", the hero's
 /// balls and material, the effects "Particel/…" (hit, death, floating tip); the enemies from EnemyPrefabs.
-/// Layers: 8 floor, 11 platform (the hero can drop through it), the hero on EnemyPrefabs.HeroLayer.
+/// Layers: 8 floor (and the walls, the ceiling), 11 platform (the hero can drop through it), the hero on EnemyPrefabs.HeroLayer.
 /// </summary>
 public static class LevelScene
 {
     public const int Floor = 8, Platform = 11, Hero = EnemyPrefabs.HeroLayer;
+    // the camera's clamp and half its view (Unity's default orthographic size 5, at the canvas' 16:9)
+    static readonly Vector2 CamMin = new Vector2(-20, 0), CamMax = new Vector2(20, 6), HalfView = new Vector2(5 * 16 / 9f, 5);
 
     public static void Register()
     {
@@ -59,19 +61,21 @@ public static class LevelScene
         go.AddComponent<PlayerBall>().liveTime = liveTime;
     }
 
-    /// <summary>A room: floor, a platform, the "EnemyManager" with its spawn points, the hero's point.</summary>
+    /// <summary>
+    /// A room: floor, a one-way platform, walls and a ceiling where the camera's view ends, the "EnemyManager"
+    /// with its spawn points, the hero's point.
+    /// </summary>
     static void Room(int n)
     {
         Build.Prefab("Room/room" + n, go =>
         {
-            GameObject floor = Build.Obj("Floor", go.transform, typeof(BoxCollider2D));
-            floor.layer = Floor;
-            floor.transform.localPosition = new Vector3(0, -0.5f, 0);
-            floor.GetComponent<BoxCollider2D>().size = new Vector2(160, 1);
-            GameObject platform = Build.Obj("Platform", go.transform, typeof(BoxCollider2D));
-            platform.layer = Platform;
-            platform.transform.localPosition = new Vector3(5, 2.4f, 0);
-            platform.GetComponent<BoxCollider2D>().size = new Vector2(6, 0.2f);
+            Solid(go.transform, "Floor", new Vector3(0, -0.5f, 0), new Vector2(160, 1));
+            Solid(go.transform, "Platform", new Vector3(5, 2.4f, 0), new Vector2(6, 0.2f), Platform).AddComponent<PlatformEffector2D>();
+            // on the floor layer: the hero's ground check, narrower than him, never reaches a wall's side
+            Vector2 lo = CamMin - HalfView, hi = CamMax + HalfView;
+            Solid(go.transform, "LeftWall", new Vector3(lo.x - 0.5f, hi.y / 2, 0), new Vector2(1, hi.y + 2));
+            Solid(go.transform, "RightWall", new Vector3(hi.x + 0.5f, hi.y / 2, 0), new Vector2(1, hi.y + 2));
+            Solid(go.transform, "Ceiling", new Vector3(0, hi.y + 0.5f, 0), new Vector2(hi.x - lo.x + 2, 1));
             Transform manager = Build.Obj("EnemyManager", go.transform).transform;
             // enemies drop in just in front of the hero
             Build.Obj("point1", manager).transform.localPosition = new Vector3(1, 2, 0);
@@ -79,6 +83,15 @@ public static class LevelScene
             Build.Obj("point3", manager).transform.localPosition = new Vector3(2, 2, 0);
             Build.Obj("PlayerPoint", go.transform).transform.localPosition = new Vector3(0, 1, 0);
         });
+    }
+
+    static GameObject Solid(Transform room, string name, Vector3 at, Vector2 size, int layer = Floor)
+    {
+        GameObject obj = Build.Obj(name, room, typeof(BoxCollider2D));
+        obj.layer = layer;
+        obj.transform.localPosition = at;
+        obj.GetComponent<BoxCollider2D>().size = size;
+        return obj;
     }
 
     /// <summary>A fight scene with the manager T on "GameManager"; set fills its inspector values before it wakes.</summary>
@@ -92,7 +105,7 @@ public static class LevelScene
         cam.transform.position = new Vector3(0, 0, -10);
         CameraFallow fallow = cam.GetComponent<CameraFallow>();
         fallow.smoothing = 0.2f;
-        fallow.SetCamPosLimit(new Vector2(-20, 0), new Vector2(20, 6));
+        fallow.SetCamPosLimit(CamMin, CamMax);
 
         Transform canvas = Build.Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
         GameObject bg = Build.Ui("SkillThreeBG", canvas, 0, 0, 1920, 1080, typeof(Image), typeof(UnityEngine.Animation));

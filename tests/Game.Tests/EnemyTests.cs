@@ -105,6 +105,12 @@ public class EnemyTests : GameTest
         Assert.True(RunUntil(() => e.currentState is FlyChaseState, 3));
         Assert.True(RunUntil(() => e.currentState is AttackState, 6));
         Assert.True(Time.time - first >= 3.9f, "second shot after " + (Time.time - first));
+        // its next drift (roll of seed 5) takes it out of sight for good: the room's walls and ceiling hold it
+        Random.InitState(5);
+        StandIn.Run(70);
+        Vector3 p = e.transform.position;
+        Assert.Null(e.parameter.killTra);
+        Assert.True(Mathf.Abs(p.x) < 29 && p.y > 0 && p.y < 11, "ghost at " + p);
     }
 
     [Fact]

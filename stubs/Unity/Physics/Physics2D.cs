@@ -3,8 +3,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    // Plain 2D physics over axis-aligned boxes: gravity, landing on static solids, overlap queries,
-    // trigger enter/stay/exit and collision enter messages.
+    // Plain 2D physics over axis-aligned boxes: gravity, landing on static solids and stopping at their sides and
+    // undersides (a one-way platform only lands), overlap queries, trigger enter/stay/exit and collision enter messages.
     public static class Physics2D
     {
         const float Gravity = -9.81f, Eps = 1e-3f;
@@ -58,28 +58,36 @@ namespace UnityEngine
             }
         }
 
-        // Gravity, then velocity; a falling body whose solid box crosses the top of a static solid box stops on it (and rubs on it).
+        // Gravity, then velocity; a falling body whose solid box crosses the top of a static solid box stops on it (and rubs on it);
+        // one that would cross a side or the underside stops at it, its velocity into it 0, unless the solid has a PlatformEffector2D.
         static void Move(Rigidbody2D rb, float dt, List<Collider2D> colls, List<Rigidbody2D> bodies)
         {
             rb.velocity.y += Gravity * rb.gravityScale * dt;
             Vector2 d = rb.velocity * dt;
-            float lift = 0; bool landed = false;
-            if (rb.velocity.y <= 0)
-                for (int i = 0; i < colls.Count; i++)
+            float lift = 0; bool landed = false, falling = rb.velocity.y <= 0;
+            for (int i = 0; i < colls.Count; i++)
+            {
+                var own = colls[i];
+                if (own.isTrigger || bodies[i] != rb) continue;
+                own.GetBox(out var mn, out var mx);
+                float bottom = mn.y + d.y;
+                for (int j = 0; j < colls.Count; j++)
                 {
-                    var own = colls[i];
-                    if (own.isTrigger || bodies[i] != rb) continue;
-                    own.GetBox(out var mn, out var mx);
-                    float bottom = mn.y + d.y;
-                    for (int j = 0; j < colls.Count; j++)
+                    var s = colls[j];
+                    if (s.isTrigger || bodies[j] != null) continue;
+                    s.GetBox(out var smn, out var smx);
+                    if (falling && mn.y >= smx.y - Eps && bottom <= smx.y && mn.x + d.x < smx.x && mx.x + d.x > smn.x && smx.y - bottom > lift)
+                    { lift = smx.y - bottom; landed = true; }
+                    if (s.GetComponent<PlatformEffector2D>() != null) continue;
+                    if (mn.y < smx.y - Eps && mx.y > smn.y + Eps)
                     {
-                        var s = colls[j];
-                        if (s.isTrigger || bodies[j] != null) continue;
-                        s.GetBox(out var smn, out var smx);
-                        if (mn.y >= smx.y - Eps && bottom <= smx.y && mn.x + d.x < smx.x && mx.x + d.x > smn.x && smx.y - bottom > lift)
-                        { lift = smx.y - bottom; landed = true; }
+                        if (mx.x <= smn.x + Eps && mx.x + d.x > smn.x) { d.x = smn.x - mx.x; rb.velocity.x = 0; }
+                        if (mn.x >= smx.x - Eps && mn.x + d.x < smx.x) { d.x = smx.x - mn.x; rb.velocity.x = 0; }
                     }
+                    else if (mx.y <= smn.y + Eps && mx.y + d.y > smn.y && mn.x + d.x < smx.x && mx.x + d.x > smn.x)
+                    { d.y = smn.y - mx.y; rb.velocity.y = 0; }
                 }
+            }
             if (landed)
             {
                 rb.velocity.y = 0;

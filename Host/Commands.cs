@@ -92,7 +92,9 @@ public static class Commands
             string name = obj.name;
             IEnumerable<Transform> siblings = parent != null ? Enumerable.Range(0, parent.childCount).Select(parent.GetChild)
                 : UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null);
-            obj = siblings.Where(t => t.name == name).ElementAtOrDefault(int.Parse(nth[1]))?.gameObject;
+            string[] rest = nth[1].Split('/', 2); // "Name#n/child": a child of that one
+            obj = siblings.Where(t => t.name == name).ElementAtOrDefault(int.Parse(rest[0]))?.gameObject;
+            if (obj != null && rest.Length > 1) obj = obj.transform.Find(rest[1])?.gameObject;
         }
         if (obj == null) Console.WriteLine("not found: " + path);
         return obj;

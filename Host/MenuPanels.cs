@@ -66,7 +66,10 @@ public static class MenuPanels
         Panel<BrainManUI>("BrainManUI", p => new[] { Btn(p, "CloseButton"), Txt(p, "QuestionText"), Btn(p, "AnswerButton"), Txt(p, "AnswerText") });
     }
 
-    /// <summary>The bag, hidden under the canvas: its items, the info text, the worn armour and weapon, a close button.</summary>
+    /// <summary>
+    /// The bag, hidden under the canvas: its items (one for each saveEquip id), the info text, the worn armour and
+    /// weapon, the wear and close buttons.
+    /// </summary>
     public static GameObject Bag(Transform canvas)
     {
         GameObject bag = Build.Ui("Bag", canvas, 0, 0, 800, 600, typeof(Image));
@@ -78,8 +81,9 @@ public static class MenuPanels
         weapon.BagType = BagType.武器;
         bag.SetActive(false);
         BagUI ui = bag.AddComponent<BagUI>();
+        Build.Button("WearButton", bag.transform, ui.WearItem, "穿上");
         ui.myBag = ScriptableObject.CreateInstance<Inventory>();
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < new SavePlayer().saveEquip.Length; i++)
         {
             Item item = ScriptableObject.CreateInstance<Item>();
             item.id = i;

@@ -42,6 +42,39 @@ public class BagUI : MonoBehaviour
             slot.SetupSlot(myBag.itemList[i]);
             slots.Add(slot);
         }
+        ShowPicks();
+    }
+
+    // 存档：穿上和卸下的装备
+    void OnDisable()
+    {
+        SaveManager.Instance.ForeverSave("savePlayer");
+    }
+
+    /// <summary>
+    /// 按钮：穿上选中的物品
+    /// </summary>
+    public void WearItem()
+    {
+        if (PickItem == null)
+        {
+            return;
+        }
+        int index = int.Parse(SaveManager.Save.choosename);
+        if (PickItem.bagType == BagType.防具)
+        {
+            SaveManager.savePlayer.chooseArmor[index] = PickItem.id;
+        }
+        else
+        {
+            SaveManager.savePlayer.chooseWeapon[index] = PickItem.id;
+        }
+        ShowPicks();
+    }
+
+    // 显示携带的防具、武器
+    void ShowPicks()
+    {
         int index = int.Parse(SaveManager.Save.choosename);
         foreach (PickSlot pick in pickSlots)
         {

@@ -197,16 +197,24 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void BagShowsOwnedItemsTheirInfoAndRemovesAWornPick()
+    public void BagShowsAWonItemThatIsWornAndRemovedAcrossRestarts()
     {
-        (Player.saveEquip[1], Player.chooseWeapon[0]) = (2, 1);
-        BagUI bag = Open<BagUI>("BagButton");
-        Assert.False(Child("Bag/Grid", 0).Find("Item").gameObject.activeSelf);
-        Click(Child("Bag/Grid", 1).Find("Item").gameObject);
-        Assert.Equal(("武器1\n攻击+9", 1), (Show("Bag/ItemInfo"), bag.PickItem.id));
-        Assert.Null(Find("Bag/ArmorPick"));
+        Player.saveEquip[7] = 1; // as RoomUI pays 装备7
+        Click("BagButton");
+        Assert.False(Child("Bag/Grid", 6).Find("Item").gameObject.activeSelf);
+        Click("Bag/WearButton"); // nothing picked
+        Assert.Null(Find("Bag/WeaponPick"));
+        Click(Child("Bag/Grid", 7).Find("Item").gameObject);
+        Click("Bag/WearButton");
+        Assert.Equal(("武器7\n攻击+7", "武器7"), (Show("Bag/ItemInfo"), Find("Bag/WeaponPick").GetComponent<Image>().sprite.name));
+        Click("Bag/CloseButton");
+        SaveManager.Instance.ForeverLoad("savePlayer"); // a restart
+        Assert.Equal((7, -1), (Player.chooseWeapon[0], Player.chooseArmor[0]));
+        Click("BagButton");
         Click("Bag/WeaponPick");
-        Assert.Equal((-1, false), (Player.chooseWeapon[0], bag.pickSlots[1].gameObject.activeSelf));
+        Click("Bag/CloseButton");
+        SaveManager.Instance.ForeverLoad("savePlayer");
+        Assert.Equal(-1, Player.chooseWeapon[0]);
     }
 
     [Fact]

@@ -103,6 +103,11 @@ public class ClientManager : BaseManager
     #region 发送消息
     public void Send(MainPack pack)
     {
+        if (socket == null)
+        {
+            GameManager.Instance.SetTip("服务器未连接");
+            return;
+        }
         socket.Send(Message.PackData(pack));
         GameManager.Instance.SetTip("向服务器发送信息成功");
     }

@@ -8,7 +8,7 @@ public class ConfigData
     public ConfigData(string text)
     {
         dataDic = new Dictionary<string, Dictionary<string, string>>();
-        string[] lines = text.Split('\n');
+        string[] lines = text.Trim().Split('\n');
         string[] id = lines[0].Trim().Split('\t');//id栏
         for(int i = 2; i < lines.Length; i++){
             string[] data = lines[i].Trim().Split('\t');

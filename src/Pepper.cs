@@ -53,7 +53,7 @@ public class Pepper : EnemyBallFather
         abs = new Vector3(playerTra.position.x - transform.position.x, playerTra.position.y - transform.position.y, 0).normalized;
         rb.velocity = new Vector2(abs.x * 7, abs.y * 7);
         float angle = Mathf.Atan2(abs.y, abs.x) * Mathf.Rad2Deg;
-        // When fired leftward the sprite is mirrored on x, so it does not render upside down at
+        // When fired leftward the sprite is mirrored on y, so it does not render upside down at
         // angles beyond 90°.
         if (abs.x > 0)
         {
@@ -62,7 +62,7 @@ public class Pepper : EnemyBallFather
         else
         {
             transform.rotation = Quaternion.AngleAxis(angle, new Vector3(Vector3.forward.x, Vector3.forward.y, Vector3.forward.z));
-            transform.localScale = new Vector3(-1, 1, 1);
+            transform.localScale = new Vector3(1, -1, 1);
         }
     }
     private void OnTriggerEnter2D(Collider2D collision)

@@ -185,6 +185,22 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
+    public void PepperKingsPepperFacesWhereItFliesUpright()
+    {
+        FSM boss = Spawn(2002, 3);
+        boss.parameter.idleTime = 100;
+        StandIn.Run(1);
+        boss.ChangeState(StateType.bossSkilltwo);
+        Pepper pepper = null;
+        Assert.True(RunUntil(() => (pepper = Find<Pepper>()) != null && pepper.GetComponent<Rigidbody2D>().velocity.x < 0, 1.5f));
+        // launched left at the hero: the sprite's x axis (scale, then the turn about z) points left, its y axis up
+        Quaternion r = pepper.transform.rotation;
+        float cos = r.w * r.w - r.z * r.z;
+        Assert.True(pepper.transform.localScale.x * cos < 0);
+        Assert.True(pepper.transform.localScale.y * cos > 0);
+    }
+
+    [Fact]
     public void LisaPowersUpOrHealsUpToHerMax()
     {
         NPClisa lisa = (NPClisa)Spawn(3001, 6);

@@ -37,6 +37,8 @@ public class MenuTests : GameTest
         Assert.Equal("3", Child("ChooseUI/Content", 2).GetComponentInChildren<Text>().text);
         Click(Child("ChooseUI/Content", 2).gameObject);
         Assert.Equal(("Level", SceneIndex.关卡3), (loaded, Defines.SceneIndex));
+        // a table saved with a newline at its end has no empty row
+        Assert.Equal(17, new ConfigData(Resources.Load<TextAsset>("Config/levelData").text + "\n").dataDic.Count);
     }
 
     [Fact]

@@ -65,6 +65,17 @@ public class NetworkTests : GameTest, IClassFixture<ServerFixture>
         Assert.Equal("游客", Defines.UserName);
     }
 
+    [Fact]
+    public void SendWithNoServerIsToldSo()
+    {
+        SceneManager.LoadScene("Login");
+        GameObject.Find("GameFace").GetComponent<GameFace>().ip = "127.0.0.2"; // nothing listens there
+        StandIn.Tick();
+        Click("Canvas/LoginPanel/LogonButton");
+        StandIn.Tick();
+        Assert.Equal("服务器未连接", GameManager.Instance.tipText.text);
+    }
+
     /// <summary>A second client: a plain socket framing through Message.</summary>
     class Other : IDisposable
     {

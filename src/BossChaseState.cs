@@ -28,8 +28,8 @@ public class BossChaseState : IState
     public void OnUpdate()
     {
         if (manager.AttackCheck()) return;
-        // timer only runs while there is no target and is reset on exit, so each wander lasts 2 s
-        // from the moment it begins.
+        // timer only runs while there is no target and is reset on exit and while a target is seen, so
+        // each wander lasts 2 s from the moment it begins.
         if (parameter.killTra == null)
         {
             timer += Time.deltaTime;
@@ -42,6 +42,7 @@ public class BossChaseState : IState
         }
         else
         {
+            timer = 0;
             manager.FlipTo(parameter.killTra);
             // Only x is compared, so the boss never moves vertically toward the target.
             if (parameter.killTra.position.x > manager.transform.position.x)

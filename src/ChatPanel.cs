@@ -39,11 +39,11 @@ public class ChatPanel : MonoBehaviour
 	{
 		chatPanel.SetActive(true);
 		tip.SetActive(false);
-		// Walks the buffer from the newest message, so buffered messages appear newest first.
+		// Takes the buffer from the oldest message, so buffered messages appear in the order they came.
 		for (int i = buffer.Count - 1; i >= 0; i--)
 		{
-			UpdateAddCharItem(buffer[i]);
-			buffer.RemoveAt(i);
+			UpdateAddCharItem(buffer[0]);
+			buffer.RemoveAt(0);
 		}
 	}
 	void ClosePanel()

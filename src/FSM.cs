@@ -136,7 +136,7 @@ public class FSM : Role
     /// <param name="fangxiang">方向</param>
     public void ChangeDir(int fangxiang=0)
     {
-        Vector2 scale = transform.localScale;
+        Vector3 scale = transform.localScale;
         // Negative faces left, positive faces right, and zero flips the current facing. Example:
         // scale.x of 2 with 0 becomes -2.
         if (fangxiang < 0)

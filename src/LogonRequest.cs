@@ -26,8 +26,8 @@ public class LogonRequest : BaseRequest
                     break;
             }
             EventCenter.Broadcast(EventType.Logon, pack.Msg);
+            pack = null;
         }
-        pack = null;
     }
 
     //向服务器发送请求

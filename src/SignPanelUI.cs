@@ -34,6 +34,7 @@ public class SignPanelUI : MonoBehaviour
 		{
 			Debug.Log("可以领取！");
 			reviceButton.gameObject.SetActive(true);
+			reviceButton.interactable = true;
 		}
 		else
 		{

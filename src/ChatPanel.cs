@@ -40,11 +40,11 @@ public class ChatPanel : MonoBehaviour
 		chatPanel.SetActive(true);
 		tip.SetActive(false);
 		// Takes the buffer from the oldest message, so buffered messages appear in the order they came.
-		for (int i = buffer.Count - 1; i >= 0; i--)
+		for (int i = 0; i < buffer.Count; i++)
 		{
-			UpdateAddCharItem(buffer[0]);
-			buffer.RemoveAt(0);
+			UpdateAddCharItem(buffer[i]);
 		}
+		buffer.Clear();
 	}
 	void ClosePanel()
 	{

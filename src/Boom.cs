@@ -32,14 +32,12 @@ public class Boom : MonoBehaviour
         }
         else if(collision.gameObject.CompareTag("Enemy"))
         {
-            int jl; 
-            collision.GetComponent<EnemyFather>().Hit(hurt, acc, transform, 50, 50, 0, 1, out jl);
+            collision.GetComponent<EnemyFather>().Hit(hurt, acc, transform, 50, 50, 0, 1, out _);
             Destroy(coll);
         }
         else if (collision.gameObject.CompareTag("Boss"))
         {
-            int jl;
-            collision.GetComponent<BossFather>().Hit(hurt, acc, transform, 50, 50, 0, 1, out jl);
+            collision.GetComponent<BossFather>().Hit(hurt, acc, transform, 50, 50, 0, 1, out _);
             Destroy(coll);
         }
     }

@@ -42,12 +42,10 @@ public class BossFather : Enemy
     }
     public override void DieTimer()
     {
-        {
-            ManagerFather.instance.killNum++;
-            ManagerFather.instance.player.blue += 2;
-            EventCenter.Broadcast(EventType.Task, ManagerFather.instance.player_obj.name, gameObject.name);
-            Destroy(gameObject);
-        }
+        ManagerFather.instance.killNum++;
+        ManagerFather.instance.player.blue += 2;
+        EventCenter.Broadcast(EventType.Task, ManagerFather.instance.player_obj.name, gameObject.name);
+        Destroy(gameObject);
     }
 
     /// <summary>

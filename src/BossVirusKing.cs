@@ -49,14 +49,12 @@ public class BossVirusKing : BossFather
         {
             // The boss transform is passed as parent so the ball records it in Awake and
             // self-destructs once the boss is gone.
-            var o = Instantiate(bossBall[0], transform);
-            o.GetComponent<ShotgunEnemyBall>().SetData(parameter.power, parameter.accurate, parameter.killTra, parameter.layer, 10f);
+            Instantiate(bossBall[0], transform).GetComponent<ShotgunEnemyBall>().SetData(parameter.power, parameter.accurate, parameter.killTra, parameter.layer, 10f);
         }
         yield return new WaitForSeconds(0.8f);
         for (int i = 0; i < 8; i++)
         {
-            var o = Instantiate(bossBall[0], transform);
-            o.GetComponent<ShotgunEnemyBall>().SetData(parameter.power, parameter.accurate, parameter.killTra, parameter.layer, 10f);
+            Instantiate(bossBall[0], transform).GetComponent<ShotgunEnemyBall>().SetData(parameter.power, parameter.accurate, parameter.killTra, parameter.layer, 10f);
         }
         yield return new WaitForSeconds(0.8f);
         isAttack = false;

@@ -17,7 +17,7 @@ public class Box : TreasureFather
         yield return new WaitForSeconds(1);
         int r = 0;
         // Spawns floor(lv*0.5)+1 pickups: level 0 or 1 gives 1, level 2 gives 2, level 5 gives 3.
-        for (int i = 0; i < (int)((float)lv * 0.5f)+1; i++)
+        for (int i = 0; i < (int)(lv * 0.5f)+1; i++)
         {
             r = Random.Range(0, GameManager.vars.Prop.Count);
             GameObject r1 = Instantiate(GameManager.vars.Prop[r], point.position, Quaternion.identity);

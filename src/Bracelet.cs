@@ -10,7 +10,7 @@ public class Bracelet : TreasureFather
     void Start()
     {
         // Lifetime grows by 0.4 seconds per level: level 5 lasts 5 seconds.
-        liveTime = 3 + ((float)lv/2.5f);
+        liveTime = 3 + lv / 2.5f;
         Destroy(gameObject, liveTime);
     }
 }

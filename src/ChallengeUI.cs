@@ -44,9 +44,9 @@ using UnityEngine.UI;
 		public void LeftBtn()
 		{
 			// At the lower bound nothing is refreshed, so the shown boss stays as is.
-			if (chooseIndex <= 3000)
+			if (chooseIndex <= (int)SceneIndex.挑战七爷)
 			{
-				chooseIndex = 3000;
+				chooseIndex = (int)SceneIndex.挑战七爷;
 			}
 			else
 			{
@@ -56,9 +56,9 @@ using UnityEngine.UI;
 		}
 		public void RightBtn()
 		{
-			if (chooseIndex >= 3001)
+			if (chooseIndex >= (int)SceneIndex.挑战丽萨)
 			{
-				chooseIndex = 3001;
+				chooseIndex = (int)SceneIndex.挑战丽萨;
 			}
 			else
 			{

@@ -89,7 +89,7 @@ public class Enemy : FSM
                 break;
         }
         // Knockback pushes away from the attacker on x, and high is always applied upward.
-        if (new Vector3(tra.position.x - transform.position.x, tra.position.y - transform.position.y, 0).x > 0)
+        if (tra.position.x - transform.position.x > 0)
         {
             parameter.rb.AddForce(new Vector3(-force, high, 0));
         }

@@ -61,7 +61,7 @@ public class FightPanel : MonoBehaviour
         }
         else
         {
-            btn_treasure.transform.gameObject.SetActive(false);
+            btn_treasure.gameObject.SetActive(false);
         }
         btn_skillOne.GetComponent<Image>().sprite = ManagerFather.instance.player.Pmaterial.skIcon[0];
         btn_skillTwo.GetComponent<Image>().sprite = ManagerFather.instance.player.Pmaterial.skIcon[1];

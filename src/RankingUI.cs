@@ -23,7 +23,7 @@ public class RankingUI : BaseUI
         foreach (var b in ConfigManager.Instance.enemysData.dataDic)
         {
             FactoryManager.Create("Item/AtlasItem", bind.GetUI<Transform>(1)).AddComponent<AtlasItem>()
-                .Init(ConfigManager.Instance.enemysData.dataDic[b.Key], bind.GetUI<Text>(2));
+                .Init(b.Value, bind.GetUI<Text>(2));
         }
     }
 

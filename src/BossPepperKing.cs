@@ -56,15 +56,15 @@ public class BossPepperKing : BossFather
         GameManager.Instance.Play(0, 3, 1);
 
         yield return new WaitForSeconds(0.5f);
-        RenerateRed();
+        GenerateRed();
         yield return new WaitForSeconds(0.5f);
-        RenerateRed();
+        GenerateRed();
         yield return new WaitForSeconds(0.5f);
         isAttack = false;
         ChangeState(StateType.idle);
     }
 
-    private void RenerateRed()
+    private void GenerateRed()
     {
         for (int i = 0; i <= 10; i++)
         {

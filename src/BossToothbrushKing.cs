@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class BossToothbrushKing : BossFather
 {
-    private int ran = 1;
+    private int pointIndex = 1;
 
     protected override void OnAwake()
     {
@@ -44,19 +44,19 @@ public class BossToothbrushKing : BossFather
 
         yield return new WaitForSeconds(0.625f);
 
-        ran++;
-        if (ran == 1)
+        pointIndex++;
+        if (pointIndex == 1)
         {
             transform.position = parameter.enemyManager.point1.position;
         }
-        else if (ran == 2)
+        else if (pointIndex == 2)
         {
             transform.position = parameter.enemyManager.point2.position;
         }
         else
         {
             transform.position = parameter.enemyManager.point3.position;
-            ran = 0;
+            pointIndex = 0;
         }
 
         yield return new WaitForSeconds(0.625f);

@@ -26,9 +26,9 @@ public class BuffPanel : BaseAnimUI
         buff1text = transform.Find("buff1/Text").GetComponent<Text>();
         buff2text = transform.Find("buff2/Text").GetComponent<Text>();
         buff3text = transform.Find("buff3/Text").GetComponent<Text>();
-        bind.GetUI<Button>(0).onClick.AddListener(delegate () { CB(buff1); });
-        bind.GetUI<Button>(1).onClick.AddListener(delegate () { CB(buff2); });
-        bind.GetUI<Button>(2).onClick.AddListener(delegate () { CB(buff3); });
+        bind.GetUI<Button>(0).onClick.AddListener(delegate () { ChooseBuff(buff1); });
+        bind.GetUI<Button>(1).onClick.AddListener(delegate () { ChooseBuff(buff2); });
+        bind.GetUI<Button>(2).onClick.AddListener(delegate () { ChooseBuff(buff3); });
         bind.GetUI<Button>(3).onClick.AddListener(AgainBuff);
     }
 
@@ -73,60 +73,60 @@ public class BuffPanel : BaseAnimUI
     /// </summary>
     Vector2 BuffRenovate()
     {
-        int a = Random.Range(0, 13);
+        int kind = Random.Range(0, 13);
         float count = 0;
-        if (a == 0)
+        if (kind == 0)
         {
             count = Random.Range(10, 16);
             liveText = "攻击力\n+" + count.ToString() + "%";
         }
-        else if (a == 1)
+        else if (kind == 1)
         {
             count = Random.Range(30, 101);
             liveText = "恢复生命值\n" + count.ToString() + "%";
         }
-        else if (a == 2)
+        else if (kind == 2)
         {
             count = Random.Range(10, 26);
             liveText = "生命上限\n+" + count.ToString() + "%";
         }
-        else if (a == 3)
+        else if (kind == 3)
         {
             count = Random.Range(50, 101);
             liveText = "恢复蓝量\n" + count.ToString() + "%";
 
         }
-        else if (a == 4)
+        else if (kind == 4)
         {
             count = Random.Range(3, 11);
             liveText = "暴击率\n+" + count.ToString();
         }
-        else if (a == 5)
+        else if (kind == 5)
         {
             // Scales with player level, e.g. a roll of 8 at level 3 gives 24.
             count = Random.Range(5, 11) * ManagerFather.instance.player.level;
             liveText = "经验\n+" + count.ToString();
         }
-        else if (a == 6)
+        else if (kind == 6)
         {
             count = Random.Range(5, 16);
             liveText = "金币\n+" + count.ToString();
         }
-        else if (a == 7)
+        else if (kind == 7)
         {
             liveText = "下层怪物\n等级不变";
         }
-        else if (a == 8)
+        else if (kind == 8)
         {
             count = Random.Range(3, 7);
             liveText = "防御力\n+" + count.ToString();
         }
-        else if (a == 9)
+        else if (kind == 9)
         {
             count = Random.Range(3, 10);
             liveText = "零件\n+" + count.ToString();
         }
-        else if (a == 10)
+        else if (kind == 10)
         {
             count = Random.Range(0.05f, 0.15f);
             // Rounds to two decimals so the card text matches the stored amount, e.g. 0.0734
@@ -134,17 +134,17 @@ public class BuffPanel : BaseAnimUI
             count = float.Parse(count.ToString("F2"));
             liveText = "暴击伤害\n+" + count.ToString();
         }
-        else if (a == 11)
+        else if (kind == 11)
         {
             count = Random.Range(2, 7);
             liveText = "闪避\n+" + count.ToString();
         }
-        else if (a == 12)
+        else if (kind == 12)
         {
             count = Random.Range(2, 7);
             liveText = "命中\n+" + count.ToString();
         }
-        return liveBuff = new Vector2(a, count);
+        return liveBuff = new Vector2(kind, count);
     }
 
     public void AgainBuff()
@@ -162,7 +162,7 @@ public class BuffPanel : BaseAnimUI
         }
     }
 
-    void CB(Vector2 buff)
+    void ChooseBuff(Vector2 buff)
     {
         // Ignored while cards are still being dealt.
         if (!canChooseBuff) return;

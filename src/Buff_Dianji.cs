@@ -2,19 +2,19 @@ using UnityEngine;
 
 public class Buff_Dianji : EffectBuff
 {
-    GameObject obj;
+    GameObject armature;
     public override void OnStart()
     {
         trans.GetComponent<Role>().CanAttack = false;
         trans.GetComponent<Role>().CanMove = false;
         effect = Object.Instantiate(Resources.Load("Particel/Dianji") as GameObject, trans);
-        obj = trans.Find("Armature").gameObject;
-        obj.SetActive(false);
+        armature = trans.Find("Armature").gameObject;
+        armature.SetActive(false);
     }
 
     public override void OnStop()
     {
-        obj.SetActive(true);
+        armature.SetActive(true);
         Object.Destroy(effect);
         trans.GetComponent<Role>().CanAttack = true;
         trans.GetComponent<Role>().CanMove = true;

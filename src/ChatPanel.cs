@@ -42,7 +42,7 @@ public class ChatPanel : MonoBehaviour
 		// Takes the buffer from the oldest message, so buffered messages appear in the order they came.
 		for (int i = 0; i < buffer.Count; i++)
 		{
-			UpdateAddCharItem(buffer[i]);
+			UpdateAddChatItem(buffer[i]);
 		}
 		buffer.Clear();
 	}
@@ -85,7 +85,7 @@ public class ChatPanel : MonoBehaviour
 	{
 		if (chatPanel.gameObject.activeSelf)
 		{
-			UpdateAddCharItem(message);
+			UpdateAddChatItem(message);
 		}
 		else
 		{
@@ -93,7 +93,7 @@ public class ChatPanel : MonoBehaviour
 			buffer.Add(message);
 		}
 	}
-	private void UpdateAddCharItem(string message)
+	private void UpdateAddChatItem(string message)
 	{
 		// Expects "name-text", split at the first '-' only; a message with no '-' leaves info[1] out of range.
 		string[] info = message.Split(new char[] { '-' }, 2);

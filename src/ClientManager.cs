@@ -9,7 +9,7 @@ public class ClientManager : BaseManager
     private Socket socket;
 
     public string ip = "192.168.5.244";
-    public int post = 12138;
+    public int port = 12138;
 
     //消息处理类
     private Message message;
@@ -39,7 +39,7 @@ public class ClientManager : BaseManager
 
         try
         {
-            socket.Connect(ip,post);
+            socket.Connect(ip,port);
 
             StartReceive();
 

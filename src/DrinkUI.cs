@@ -28,40 +28,40 @@ public class DrinkUI : BaseUI
 		}
 	}
 
-	void DrinkChoose(int a, int g)
+	void DrinkChoose(int drink, int price)
 	{
 		//表现
-		if (SaveManager.Save.gold < g)
+		if (SaveManager.Save.gold < price)
 		{
 			GameManager.Instance.SetTip("金币不足");
 			return;
 		}
-		SaveManager.Save.gold -= g;
+		SaveManager.Save.gold -= price;
 		//选择药水后
-		if (a == 1)
+		if (drink == 1)
 		{
 			drinkText.text = "牛奶\n蓝量上限+30";
 		}
-		else if (a == 2)
+		else if (drink == 2)
 		{
 			drinkText.text = "葡萄酒\n暴击率+10%";
 		}
-		else if (a == 3)
+		else if (drink == 3)
 		{
 			drinkText.text = "快乐水\n移速增加";
 		}
-		else if (a == 4)
+		else if (drink == 4)
 		{
 			drinkText.text = "鸡尾酒\n复活一次";
 		}
-		else if (a == 5)
+		else if (drink == 5)
 		{
 			drinkText.text = "咖啡\n暴击伤害+0.2";
 		}
 		GameManager.Instance.SetTip("购买成功");
 		// drink sprites are indexed by potion id, with 0 meaning none.
-		drinkImage.sprite = GameManager.vars.drink[a];
-		SaveManager.savePlayer.drink = a;
+		drinkImage.sprite = GameManager.vars.drink[drink];
+		SaveManager.savePlayer.drink = drink;
 		mainUI.MainSave();
 	}
 

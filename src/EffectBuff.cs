@@ -17,16 +17,16 @@ public class EffectBuff : MonoBehaviour
         OnStart();
     }
 
-    protected float t = 0;
+    protected float timer = 0;
 
     private void Update()
     {
-        if(t >= DurationTime)
+        if(timer >= DurationTime)
         {
             OnStop();
             return;
         }
-        t += Time.deltaTime;
+        timer += Time.deltaTime;
         OnUpdate();
     }
 

@@ -21,8 +21,8 @@ public class EnemyComputer : EnemyFather
     public override IEnumerator AttackTimer()
     {
         yield return new WaitForSeconds(0.33f);
-        var up = Instantiate(enemyBall, transform);
-        up.GetComponent<RigibodyEnemyBall>().SetData(parameter.power, parameter.accurate, parameter.killTra,parameter.layer, 2f);
-        up.GetComponent<Rigidbody2D>().AddForce(new Vector2(350 * transform.localScale.x, 200));
+        var ball = Instantiate(enemyBall, transform);
+        ball.GetComponent<RigibodyEnemyBall>().SetData(parameter.power, parameter.accurate, parameter.killTra,parameter.layer, 2f);
+        ball.GetComponent<Rigidbody2D>().AddForce(new Vector2(350 * transform.localScale.x, 200));
     }
 }

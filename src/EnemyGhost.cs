@@ -24,9 +24,9 @@ public class EnemyGhost : EnemyFather
     public override IEnumerator AttackTimer()
     {
         yield return new WaitForSeconds(0.25f);
-        var point = Instantiate(enemyBall, transform).GetComponent<PointEnemyBall>();
+        var ball = Instantiate(enemyBall, transform).GetComponent<PointEnemyBall>();
         // Drawn one layer above the ghost so the shot shows in front of it.
-        point.SetData(parameter.power, parameter.accurate, FindPlayer(), parameter.layer + 1, 5f);
-        point.dir = new Vector2(Abs(FindPlayer()).x, Abs(FindPlayer()).y).normalized;
+        ball.SetData(parameter.power, parameter.accurate, FindPlayer(), parameter.layer + 1, 5f);
+        ball.dir = new Vector2(Abs(FindPlayer()).x, Abs(FindPlayer()).y).normalized;
     }
 }

@@ -31,25 +31,25 @@ public class EnemyManager : EnemyManagerFather
         {
             // Four reward values. Index 3 defaults to 100, but a 20% roll (10% outside this scene)
             // replaces it with 5-18.
-            int[] jl = null; 
+            int[] rewards;
             if(Defines.SceneIndex == SceneIndex.地狱无尽)
             {
-                jl = new int[] { Random.Range(10, 30), Random.Range(5, 11), 
+                rewards = new int[] { Random.Range(10, 30), Random.Range(5, 11), 
                 Random.Range(10, 16) * ManagerFather.instance.roomLevel, 100 };
                 if(Random.Range(0, 100) < 20)
                 {
-                    jl[3] = Random.Range(5, 19);
+                    rewards[3] = Random.Range(5, 19);
                 }
             } 
             else 
             {
-                jl = new int[] { Random.Range(5, 16), Random.Range(2, 6), Random.Range(5, 11), 100 };
+                rewards = new int[] { Random.Range(5, 16), Random.Range(2, 6), Random.Range(5, 11), 100 };
                 if (Random.Range(0, 100) < 10)
                 {
-                    jl[3] = Random.Range(5, 19);
+                    rewards[3] = Random.Range(5, 19);
                 }
             }
-            EventCenter.Broadcast(EventType.Victory, true, jl);
+            EventCenter.Broadcast(EventType.Victory, true, rewards);
             // Restores the placeholder so Victory is broadcast once per boss loss.
             Boss = gameObject;
         }

@@ -9,16 +9,16 @@ public class FloatingJoystick : Joystick
     /// </summary>
     public int cutNum;
 
-    bool one;
-    bool two = true;
-    bool three;
+    bool showAtStart;
+    bool showOnDown = true;
+    bool showOnUp;
 
     protected override void Start()
     {
         base.Start();
         // Must run before the first SetActive so the flags match cutNum.
         Cut();
-        background.gameObject.SetActive(one);
+        background.gameObject.SetActive(showAtStart);
     }
 
     public override void OnPointerDown(PointerEventData eventData) {
@@ -29,13 +29,13 @@ public class FloatingJoystick : Joystick
             background.anchoredPosition = new Vector2(256f, 256f);
         }
 
-        background.gameObject.SetActive(two);
+        background.gameObject.SetActive(showOnDown);
         base.OnPointerDown(eventData);
     }
 
     public override void OnPointerUp(PointerEventData eventData)
     {
-        background.gameObject.SetActive(three);
+        background.gameObject.SetActive(showOnUp);
         base.OnPointerUp(eventData);
     }
     /// <summary>
@@ -45,14 +45,14 @@ public class FloatingJoystick : Joystick
     public void Cut() {
         switch (cutNum) {
             case 0:
-                one = false;
-                two = true;
-                three = false;
+                showAtStart = false;
+                showOnDown = true;
+                showOnUp = false;
                 break;
             case 1:
-                one = true;
-                two = true;
-                three = true;
+                showAtStart = true;
+                showOnDown = true;
+                showOnUp = true;
                 break;
         }
     }

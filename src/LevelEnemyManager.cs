@@ -56,27 +56,27 @@ public class LevelEnemyManager : EnemyManagerFather {
             isWin = true;
             // Victory data is the SaveLevel reward, then 2 to 5, then 5 to 8 times roomLevel. With
             // roomLevel 3 the last value is 15 to 24.
-            int[] evntData = new int[] { SaveLevel(), Random.Range(2, 6), Random.Range(5, 9) * ManagerFather.instance.roomLevel };
-            EventCenter.Broadcast<bool, int[]>(EventType.Victory, true, evntData);
+            int[] rewards = new int[] { SaveLevel(), Random.Range(2, 6), Random.Range(5, 9) * ManagerFather.instance.roomLevel };
+            EventCenter.Broadcast<bool, int[]>(EventType.Victory, true, rewards);
         }
     }
     public int SaveLevel()
     {
-        int a = (int)Defines.SceneIndex;
+        int levelIndex = (int)Defines.SceneIndex;
         // A value of 1 marks the stage as unlocked but not cleared. The first clear sets it to 2,
         // unlocks the next entry and returns 30. Replays return 5 to 10. ChooseLevel needs an
-        // entry after a.
-        if (SaveManager.savePlayer.ChooseLevel[a] == 1)
+        // entry after levelIndex.
+        if (SaveManager.savePlayer.ChooseLevel[levelIndex] == 1)
         {
-            SaveManager.savePlayer.ChooseLevel[a] = 2;
-            SaveManager.savePlayer.ChooseLevel[a + 1] = 1;
+            SaveManager.savePlayer.ChooseLevel[levelIndex] = 2;
+            SaveManager.savePlayer.ChooseLevel[levelIndex + 1] = 1;
             SaveManager.Instance.ForeverSave("savePlayer");
             return 30;
 
         }
         else
         {
-            return UnityEngine.Random.Range(5, 11);
+            return Random.Range(5, 11);
         }
     }
 }

@@ -11,7 +11,7 @@ public class Pepper : EnemyBallFather
     private float upTime = 1;
     public Vector3 abs;
     public float t;
-    private bool F = true;
+    private bool toLaunch = true;
     protected override void Start()
     {
         base.Start();
@@ -32,11 +32,11 @@ public class Pepper : EnemyBallFather
             Destroy(gameObject);
         }
         upTime -= Time.deltaTime;
-        // F makes the launch happen only once, even though upTime keeps counting down.
-        if (upTime <= 0 && F == true)
+        // toLaunch makes the launch happen only once, even though upTime keeps counting down.
+        if (upTime <= 0 && toLaunch == true)
         {
             Go();
-            F = false;
+            toLaunch = false;
         }
         else
         {
@@ -61,7 +61,7 @@ public class Pepper : EnemyBallFather
         }
         else
         {
-            transform.rotation = Quaternion.AngleAxis(angle, new Vector3(Vector3.forward.x, Vector3.forward.y, Vector3.forward.z));
+            transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
             transform.localScale = new Vector3(1, -1, 1);
         }
     }

@@ -8,7 +8,7 @@ public class SetPanelUI : BaseUI
     /// <summary>
     /// Number of presses needed on the reset button before save data is wiped.
     /// </summary>
-    int Cnum = 3;
+    int resetClicks = 3;
     MainUI mainUI;
 
     void Start()
@@ -17,7 +17,7 @@ public class SetPanelUI : BaseUI
         bind.GetUI<Slider>(3).onValueChanged.AddListener(value => { SaveManager.Save.isAudio = value; });
         bind.GetUI<Slider>(4).onValueChanged.AddListener(value => { GameManager.Instance.BgValume = value; });
         bind.GetUI<Button>(2).onClick.AddListener(() => { SaveManager.Instance.MainSave(); });
-        bind.GetUI<Button>(1).onClick.AddListener(C);
+        bind.GetUI<Button>(1).onClick.AddListener(ResetClick);
         bind.GetUI<Button>(0).onClick.AddListener(() => { UIManager.instance.CloseUI("SetPanelUI", true); });
         // Slider values are set after the listeners are added, so setting them also writes the
         // same values back.
@@ -25,14 +25,14 @@ public class SetPanelUI : BaseUI
         bind.GetUI<Slider>(4).value = GameManager.Instance.BgValume;
     }
 
-    public void C()
+    public void ResetClick()
     {
         GameManager.Instance.Play(0,0,1,false);
         // The countdown is not restored, so presses count across the panel's lifetime.
-        Cnum--;
-        if (Cnum > 0)
+        resetClicks--;
+        if (resetClicks > 0)
         {
-            GameManager.Instance.SetTip("请重复点击" + Cnum + "次进行存档重置");
+            GameManager.Instance.SetTip("请重复点击" + resetClicks + "次进行存档重置");
         }
         else
         {

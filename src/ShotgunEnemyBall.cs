@@ -7,7 +7,7 @@ public class ShotgunEnemyBall : EnemyBallFather {
     public Collider2D attackColl;
     
     
-    private Vector2 vector2;
+    private Vector2 dir;
     
     /// <summary>
     /// 速度
@@ -20,13 +20,13 @@ public class ShotgunEnemyBall : EnemyBallFather {
         attackColl = GetComponent<PolygonCollider2D>();
         // insideUnitCircle has a length from 0 to 1, so each pellet gets a random direction and a
         // speed anywhere from 0 to speed.
-        vector2 = Random.insideUnitCircle;
+        dir = Random.insideUnitCircle;
 	}
 
 	protected override void Update()
 	{
         base.Update();
-        transform.position += new Vector3(vector2.x*speed*Time.deltaTime, vector2.y * speed * Time.deltaTime,0);
+        transform.position += new Vector3(dir.x*speed*Time.deltaTime, dir.y * speed * Time.deltaTime,0);
 	}
 	private void OnTriggerEnter2D(Collider2D collision)
 	{

@@ -8,7 +8,7 @@ public class Totem : MonoBehaviour
     BoxCollider2D boxColl;
     public AudioClip au;
     int speed = 10;
-    int d = 1;
+    int landings = 1;
     void Start()
     {
         rb = GetComponent<Rigidbody2D>();
@@ -31,17 +31,15 @@ public class Totem : MonoBehaviour
     {
         if (collision.gameObject.CompareTag("Enemy"))
         {
-            int jl;
             // Damage scales with room level, e.g. level 4 deals 400. The player instead loses a
             // tenth of max health.
             collision.gameObject.GetComponent<EnemyFather>().Hit(100 * ManagerFather.instance.roomLevel,
-                999, transform, 200, 0, 0, 1, out jl);
+                999, transform, 200, 0, 0, 1, out _);
         }
         else if (collision.gameObject.CompareTag("Boss"))
         {
-            int jl;
             collision.gameObject.GetComponent<BossFather>().Hit(100 * ManagerFather.instance.roomLevel,
-                999, transform, 200, 0, 0, 1, out jl);
+                999, transform, 200, 0, 0, 1, out _);
         }
         else if (collision.gameObject.CompareTag("Player"))
         {
@@ -49,13 +47,13 @@ public class Totem : MonoBehaviour
                 999, transform, 200, 0);
         }
 
-        // d allows one landing. The first layer-8 contact rolls the totem at speed 10 in a random
+        // Only one landing counts. The first layer-8 contact rolls the totem at speed 10 in a random
         // direction, shakes the camera and makes it follow the totem.
         if(collision.gameObject.layer == 8)
         {
-            if(d > 0)
+            if(landings > 0)
             {
-                d--;
+                landings--;
                 if(Random.Range(0,2) == 0)
                 {
                     rb.velocity = new Vector2(speed, 0);

@@ -1,5 +1,5 @@
 // Stand-in for the game's server (not the real server; a small replacement so login and chat can run).
-// Listens on 127.0.0.1:12138 (ClientManager.post), frames packs with src/Message.cs, keeps the accounts
+// Listens on 127.0.0.1:12138 (ClientManager.port), frames packs with src/Message.cs, keeps the accounts
 // in memory: Logon stores name/account/password, Login checks them, Chat goes to every connected client.
 using System;
 using System.Collections.Generic;

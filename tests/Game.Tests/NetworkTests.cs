@@ -14,7 +14,7 @@ using Xunit;
 public class ServerFixture : IDisposable
 {
     readonly Server::GameServer server = new Server::GameServer();
-    public ServerFixture() { server.Start("127.0.0.1", new ClientManager().post); }
+    public ServerFixture() { server.Start("127.0.0.1", new ClientManager().port); }
     public void Dispose() { server.Stop(); }
 }
 
@@ -84,7 +84,7 @@ public class NetworkTests : GameTest, IClassFixture<ServerFixture>
 
         public Other()
         {
-            socket.Connect("127.0.0.1", new ClientManager().post);
+            socket.Connect("127.0.0.1", new ClientManager().port);
             new Thread(() =>
             {
                 Message message = new Message();

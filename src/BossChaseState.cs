@@ -28,8 +28,8 @@ public class BossChaseState : IState
     public void OnUpdate()
     {
         if (manager.AttackCheck()) return;
-        // timer only runs while there is no target and is reset on exit and while a target is seen, so
-        // each wander lasts 2 s from the moment it begins.
+        // timer only runs while there is no target; exit and a seen target reset it, so each wander
+        // lasts 2 s from the moment it begins.
         if (parameter.killTra == null)
         {
             timer += Time.deltaTime;
